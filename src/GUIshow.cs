@@ -37,7 +37,7 @@ public class GUIshow : MonoBehaviour {
 
 		if(GUI.Button(new Rect(600,160,130,50), "up-center"))//按钮按下
 		{
-
+			UseAndroidMethod.DisPlayBannerWithPosition(1,48);
 		}
 
 

@@ -115,8 +115,6 @@ public class UIBuyCoins : MonoBehaviour
 
 
 
-        Gameinfo.m_gameinfo.SaveMoney(num);
-
         UILabel gold = UIEvent.m_UIevent.UI_arr[2].transform.Find("Sprite_Gold/Label_GoldNum").GetComponent<UILabel>();
         gold.text = "" + Gameinfo.m_gameinfo.LoadMoney();
     }

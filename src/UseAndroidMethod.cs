@@ -4,15 +4,22 @@ public class UseAndroidMethod : MonoBehaviour {
 
 	public static UseAndroidMethod myuse;
 	
+	static AndroidJavaObject currentActivity()
+	{
+		return new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+	}
+
 	public static void DisplayInterstitial()
 	{
+		currentActivity().Call("DisplayInterstitial");
 	}
 	public static void HideBanner()
 	{
+		currentActivity().Call("HideBanner");
 	}
 	/// <summary>
-	/// Gravity-style position flags for banner placement; the hooks below are empty, so they
-	/// currently do nothing.
+	/// Gravity-style position flags for banner placement; the hooks below pass them on to the
+	/// Android activity.
 	/// </summary>
 	public const int TOP = 48; // 48   0x00000030
 	public const int BOTTOM = 80;// 80   0x00000050
@@ -23,10 +30,12 @@ public class UseAndroidMethod : MonoBehaviour {
 	public const int CENTER_HORIZONTAL = 1; // 1  
 	public static void DisPlayBannerWithPosition(int PositionX,int PositionY)
 	{
+		currentActivity().Call("DisPlayBannerWithPosition", PositionX, PositionY);
 	}
 	
 	public static void Rate()
 	{
+		currentActivity().Call("Rate");
 	}
 	
 }

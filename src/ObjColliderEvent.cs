@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ObjColliderEvent : MonoBehaviour {
+
+	public bool isLargeCar;
+
+	public int concatenateHit;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class playAnimation : MonoBehaviour {
+
+	public GameObject huohua;
+
+	public GameObject waithuohua;
+}
