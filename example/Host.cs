@@ -152,7 +152,7 @@ public static class Host
 
 	static string Status()
 	{
-		var panels = Enumerable.Range(0, 11).Where(i => UIEvent.m_UIevent.UI_arr[i].activeSelf);
+		var panels = Enumerable.Range(0, UIEvent.m_UIevent.UI_arr.Length).Where(i => UIEvent.m_UIevent.UI_arr[i].activeSelf);
 		var labels = Object.FindObjectsOfType<UILabel>().Select(l => l.gameObject.name + "=" + l.text);
 		return GameState.m_currentState + " | car z " + UIEvent.m_UIevent._TargetCar.position.z.ToString("0.#")
 			+ " | panels " + string.Join(",", panels) + " | AI cars " + Object.FindObjectsOfType<AI_power>().Length
