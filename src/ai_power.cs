@@ -173,25 +173,25 @@ public class AI_power : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{
-		if(other.collider.tag == "Player")
+		if(other.tag == "Player")
 		{
 
-			if(gameObject.GetComponent<AIMove>().isChangeDirection && !other.collider.gameObject.GetComponent<ObjColliderEvent>().isLargeCar)
+			if(gameObject.GetComponent<AIMove>().isChangeDirection && !other.gameObject.GetComponent<ObjColliderEvent>().isLargeCar)
 			{
 				ImpactEvent.m_impactevent.Triggervent(false);
 			}
 		}
 
-		if(other.collider.tag == "AI")
+		if(other.tag == "AI")
 		{
 			gameObject.GetComponent<AIMove>().isChangeDirection=false;
 			if(isPlayerHit)
 			{
 				{
 
-					other.collider.gameObject.transform.parent.GetComponent<AI_power>().goldMultiple=2;
+					other.gameObject.transform.parent.GetComponent<AI_power>().goldMultiple=2;
 
-				UIHUD._UIHUD.AIshowAddScore(other.collider.gameObject.transform.parent.GetComponent<AIMove>().selfX-1,20.ToString());
+				UIHUD._UIHUD.AIshowAddScore(other.gameObject.transform.parent.GetComponent<AIMove>().selfX-1,20.ToString());
 
 				bumpUIShow.getInstance().concatenateBump();
 				}
@@ -202,12 +202,12 @@ public class AI_power : MonoBehaviour {
 
 			gameObject.GetComponentInChildren<Animator>().enabled =false;
 
-			other.collider.gameObject.GetComponent<playAnimation>().huohua.SetActive(true);
+			other.gameObject.GetComponent<playAnimation>().huohua.SetActive(true);
 			speed=0;
 
-			other.collider.gameObject.transform.parent.GetComponent<AI_power>().speed =0;
+			other.gameObject.transform.parent.GetComponent<AI_power>().speed =0;
 
-			other.collider.gameObject.transform.parent.GetComponent<AI_power>().isDes =true;
+			other.gameObject.transform.parent.GetComponent<AI_power>().isDes =true;
 
 			isDes=true;
 
@@ -219,7 +219,7 @@ public class AI_power : MonoBehaviour {
 			//0.5秒后销毁
 		}
 
-		if(other.collider.tag == "caveatBarrier")
+		if(other.tag == "caveatBarrier")
 		{
 
 			gameObject.GetComponentInChildren<playAnimation>().waithuohua.SetActive(true);
@@ -230,7 +230,7 @@ public class AI_power : MonoBehaviour {
 
 		}
 
-		if(other.collider.tag == "policeBarrier")
+		if(other.tag == "policeBarrier")
 		{
 			
 			gameObject.GetComponentInChildren<playAnimation>().waithuohua.SetActive(true);

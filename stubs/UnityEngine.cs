@@ -147,7 +147,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
-		public Collider collider => GetComponent<Collider>();
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
 	}
