@@ -37,14 +37,14 @@ public class GUIshow : MonoBehaviour {
 
 		if(GUI.Button(new Rect(600,160,130,50), "up-center"))//按钮按下
 		{
-			UseAndroidMethod.DisPlayBannerWithPosition(1,48);
+			UseAndroidMethod.DisPlayBannerWithPosition(UseAndroidMethod.CENTER_HORIZONTAL,UseAndroidMethod.TOP);
 		}
 
 
 		if(GUI.Button(new Rect(600,260,130,50), "down-center"))//按钮按下
 		{
 			
-			UseAndroidMethod.DisPlayBannerWithPosition(80,1);
+			UseAndroidMethod.DisPlayBannerWithPosition(UseAndroidMethod.BOTTOM,UseAndroidMethod.CENTER_HORIZONTAL);
 			
 		}
 
@@ -52,13 +52,13 @@ public class GUIshow : MonoBehaviour {
 		if(GUI.Button(new Rect(600,360,130,50), "down-left"))//按钮按下
 		{
 			
-			UseAndroidMethod.DisPlayBannerWithPosition(3,80);
+			UseAndroidMethod.DisPlayBannerWithPosition(UseAndroidMethod.LEFT,UseAndroidMethod.BOTTOM);
 			
 		}
 		if(GUI.Button(new Rect(600,460,130,50), "down-right"))//按钮按下
 		{
 			
-			UseAndroidMethod.DisPlayBannerWithPosition(5,80);
+			UseAndroidMethod.DisPlayBannerWithPosition(UseAndroidMethod.RIGHT,UseAndroidMethod.BOTTOM);
 			
 		}	
 
