@@ -25,8 +25,8 @@ public class UnityAdsEvent : MonoBehaviour {
 				// Pauses the game while the ad plays so gameplay does not run behind it.
 				option.pause = true;
 				
-				option.resultCallback = delegate(ShowResult rr){
-					switch(rr)
+				option.resultCallback = delegate(ShowResult result){
+					switch(result)
 					{
 					case ShowResult.Failed:
 						break;
@@ -70,8 +70,8 @@ public class UnityAdsEvent : MonoBehaviour {
 				ShowOptions option = new ShowOptions();
 				option.pause = true;
 			
-				option.resultCallback = delegate(ShowResult rr){
-					switch(rr)
+				option.resultCallback = delegate(ShowResult result){
+					switch(result)
 					{
 					case ShowResult.Failed:
 						break;
