@@ -121,7 +121,7 @@ public class UIBuyCoins : MonoBehaviour
 	#endregion --玩家购买金币---
 
 
-    #region ---占卜着起---
+    #region ---看视频与复活---
     //-- 看视频获取金币
     public void button_carBuyCoins()
     {
