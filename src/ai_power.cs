@@ -191,7 +191,7 @@ public class AI_power : MonoBehaviour {
 
 					other.gameObject.transform.parent.GetComponent<AI_power>().goldMultiple=2;
 
-				UIHUD._UIHUD.AIshowAddScore(other.gameObject.transform.parent.GetComponent<AIMove>().selfX-1,20.ToString());
+				UIHUD._UIHUD.AIshowAddScore(other.gameObject.transform.parent.GetComponent<AIMove>().selfX-1,"20");
 
 				bumpUIShow.getInstance().concatenateBump();
 				}
