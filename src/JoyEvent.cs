@@ -16,7 +16,7 @@ public class JoyEvent : MonoBehaviour {
 	public void InstantiateGoldAndManget(int times)
 	{
 		GameObject joy = Random.Range(0, 2) == 0 ? gold : magnet;
-		GameObject obj = (GameObject)Instantiate(joy, new Vector3(0, 0, times * RoadBoth.m_roadboth.roadLength), Quaternion.identity);
+		GameObject obj = Instantiate(joy, new Vector3(0, 0, times * RoadBoth.m_roadboth.roadLength), Quaternion.identity);
 		obj.transform.parent = transform;
 	}
 

@@ -23,7 +23,7 @@ public class produceAICar : MonoBehaviour {
 		float z = UIEvent.m_UIevent._TargetCar.position.z;
 		for(int i = 0; i < lanes.Length; i++)
 		{
-			GameObject car = (GameObject)Instantiate(cars[Random.Range(0, cars.Length)], new Vector3(lanes[i], 0, z + Random.Range(30, 61)), Quaternion.identity);
+			GameObject car = Instantiate(cars[Random.Range(0, cars.Length)], new Vector3(lanes[i], 0, z + Random.Range(30, 61)), Quaternion.identity);
 			car.transform.parent = transform;
 			car.GetComponent<AIMove>().selfX = i + 1;
 		}
